@@ -187,6 +187,7 @@ public class PlayerTests : SceneTest
         AnimatorStateInfo state = new AnimatorStateInfo();
         StateMachineBehaviour idle = new idle_Behaviour(), one = new Transition_One(), two = new Transition_Two();
         Press(0);
+        Assert.False(Combat_Manager.instance.canReceiveInput);
         Press(0);
         idle.OnStateUpdate(anim, state, 0);
         Assert.True(anim.GetBool("Attack_1"));
@@ -202,6 +203,7 @@ public class PlayerTests : SceneTest
         Press(0);
         two.OnStateUpdate(anim, state, 0);
         Assert.True(anim.GetBool("Attack_3"));
+        Assert.False(Combat_Manager.instance.inputReceived);
     }
 
     [Fact]

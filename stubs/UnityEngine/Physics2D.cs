@@ -70,7 +70,7 @@ namespace UnityEngine
             if (ignore)
                 ignored.Add((collider1, collider2));
             else
-                ignored.Remove((collider1, collider2));
+                ignored.RemoveWhere(pair => pair == (collider1, collider2) || pair == (collider2, collider1));
         }
 
         public static bool GetIgnoreCollision(Collider2D collider1, Collider2D collider2)
