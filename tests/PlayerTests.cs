@@ -185,25 +185,21 @@ public class PlayerTests : SceneTest
         GameObject player = Player();
         Animator anim = player.GetComponent<Animator>();
         AnimatorStateInfo state = new AnimatorStateInfo();
-        StateMachineBehaviour idle = new idle_Behaviour(), one = new Transition_One(), two = new Transition_Two();
         Press(0);
         Assert.False(Combat_Manager.instance.canReceiveInput);
         Press(0);
-        idle.OnStateUpdate(anim, state, 0);
+        new idle_Behaviour().OnStateUpdate(anim, state, 0);
         Assert.True(anim.GetBool("Attack_1"));
-        one.OnStateEnter(anim, state, 0);
-        one.OnStateUpdate(anim, state, 0);
-        Assert.False(anim.GetBool("Attack_2"));
-        Press(0);
-        one.OnStateUpdate(anim, state, 0);
-        Assert.True(anim.GetBool("Attack_2"));
-        two.OnStateEnter(anim, state, 0);
-        two.OnStateUpdate(anim, state, 0);
-        Assert.False(anim.GetBool("Attack_3"));
-        Press(0);
-        two.OnStateUpdate(anim, state, 0);
-        Assert.True(anim.GetBool("Attack_3"));
-        Assert.False(Combat_Manager.instance.inputReceived);
+        foreach ((StateMachineBehaviour transition, string attack) in new[] { (new Transition_One(), "Attack_2"), ((StateMachineBehaviour)new Transition_Two(), "Attack_3") })
+        {
+            transition.OnStateEnter(anim, state, 0);
+            transition.OnStateUpdate(anim, state, 0);
+            Assert.False(anim.GetBool(attack));
+            Press(0);
+            transition.OnStateUpdate(anim, state, 0);
+            Assert.True(anim.GetBool(attack));
+            Assert.False(Combat_Manager.instance.inputReceived);
+        }
     }
 
     [Fact]
