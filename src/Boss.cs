@@ -14,6 +14,7 @@ public class Boss : MonoBehaviour
     /// </summary>
     private bool did_health_reg = false;
     private bool awake;
+    private bool dying;
     [SerializeField] private GameObject end;
     public float health = 100f;
     public static bool dead;
@@ -27,7 +28,8 @@ public class Boss : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // These start again every frame; each one only does work once its health condition holds.
+        // These start again every frame; each one only does work once its health condition holds,
+        // and only the first time it does.
         StartCoroutine(Regenerating());
         StartCoroutine(Die());
     }
@@ -55,11 +57,11 @@ public class Boss : MonoBehaviour
         // animation, so hits are ignored then.
         if(!did_health_reg && health <= 40)
         {
+            did_health_reg = true;
             animator.SetTrigger("Health");
             awake = false;
             yield return new WaitForSeconds(1f);
             awake = true;
-            did_health_reg = true;
         }
     }
 
@@ -81,13 +83,14 @@ public class Boss : MonoBehaviour
         }
     }
     /// <summary>
-    /// Because Update starts this every frame, it runs again on each frame of the two second wait
+    /// Update starts this every frame; dying lets only the first run go through the two second wait
     /// before Destroy.
     /// </summary>
     private IEnumerator Die()
     {
-        if(health <= 0)
+        if(health <= 0 && !dying)
         {
+            dying = true;
             animator.SetTrigger("Die");
             yield return new WaitForSeconds(2);
             // Every slot in objects must be assigned, or SetActive throws on an empty element.

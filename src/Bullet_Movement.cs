@@ -12,16 +12,13 @@ public class Bullet_Movement : MonoBehaviour
 
     private void Awake()
     {
-
+        // The facing at launch sets the direction, so turning doesn't steer a fireball in flight.
+        player_x = player.transform.localScale.x;
     }
 
     // Update is called once per frame
     void Update()
     {
-        // The direction follows the player's current facing every frame, so a fireball already in
-        // flight turns when the player turns.
-        player_x = player.transform.localScale.x;
-
         if (player_x < 0)
         {
             // Multiplying by 1 leaves the scale as it is; only the position changes here.

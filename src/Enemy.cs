@@ -29,12 +29,12 @@ public class Enemy : MonoBehaviour
     }
 
     /// <summary>
-    /// Setting health to 1 keeps this block from running again on the next frame, so the sink and
-    /// trigger happen only once.
+    /// The dead parameter keeps this block from running again, even when a hit lands before Dead_1
+    /// disables the collider, so the sink and trigger happen only once.
     /// </summary>
     private void Die()
     {
-        if (health <= 0)
+        if (health <= 0 && !animator.GetBool("dead"))
         {
             health = 1;
             animator.SetBool("dead", true);

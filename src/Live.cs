@@ -42,7 +42,7 @@ public class Live : MonoBehaviour
             lives_image[2].SetActive(false);
             lives_image[3].SetActive(false);
         }
-        else if(lives == 0)
+        else if(lives <= 0)
         {
             lives_image[0].SetActive(true);
             lives_image[1].SetActive(false);

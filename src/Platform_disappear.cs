@@ -5,18 +5,22 @@ using UnityEngine;
 public class Platform_disappear : MonoBehaviour
 {
     [SerializeField] private GameObject platform;
+    private bool cycling;
 
     void FixedUpdate()
     {
-        // Starts a coroutine every physics step, so many overlapping cycles run at the same time.
-        StartCoroutine(Disappear());
+        // Starts the next cycle only once the last one has ended.
+        if (!cycling)
+            StartCoroutine(Disappear());
     }
 
     IEnumerator Disappear()
     {
+        cycling = true;
         platform.SetActive(true);
         yield return new WaitForSeconds(2);
         platform.SetActive(false);
         yield return new WaitForSeconds(2);
+        cycling = false;
     }
 }

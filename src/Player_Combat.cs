@@ -20,17 +20,14 @@ public class Player_Combat : MonoBehaviour
     {
         Collider2D[] hitEnemies = Physics2D.OverlapCircleAll(attack_Point.position, attack_Range, enemy_Layers);
 
-        // Every collider on enemy_Layers takes damage; the tag check only picks which object is
-        // looked up.
+        // Only the colliders tagged Enemy on enemy_Layers take damage, each on its own object.
         foreach(Collider2D enemy in hitEnemies)
         {
-            // Find is by name, so two enemies with the same name both resolve to the first match.
             if(enemy.tag == "Enemy")
-                enemie = GameObject.Find(enemy.name.ToString());
-            
-            // enemie can still be null, or point to a previous target, when the collider isn't
-            // tagged Enemy.
-            enemie.GetComponent<Enemy>().Take_Damage();
+            {
+                enemie = enemy.gameObject;
+                enemie.GetComponent<Enemy>().Take_Damage();
+            }
         }
     }
    

@@ -74,10 +74,14 @@ public class BossTests : SceneTest
         boss.gameObject.SendMessage("Attack");
         boss.health = 40f;
         Frames(1, 0.5f);
-        Assert.True(boss.GetComponent<Animator>().GetBool("Health"));
+        Animator animator = boss.GetComponent<Animator>();
+        Assert.True(animator.GetBool("Health"));
+        // The animator takes the trigger when its transition starts; the wait doesn't set it again.
+        animator.SetBool("Health", false);
         Enter(boss.gameObject, Make("Fireball", "q"));
         Assert.Equal(40f, boss.health);
         Frames(2, 0.5f);
+        Assert.False(animator.GetBool("Health"));
         Enter(boss.gameObject, GameObject.Find("Fireball"));
         Assert.Equal(30f, boss.health);
         boss.gameObject.SendMessage("HealthReg");
@@ -127,13 +131,15 @@ public class BossTests : SceneTest
         Assert.Null(ending);
         boss.health = 0f;
         Frames(1, 1f);
-        Assert.True(boss.GetComponent<Animator>().GetBool("Die"));
+        Animator animator = boss.GetComponent<Animator>();
+        Assert.True(animator.GetBool("Die"));
+        animator.SetBool("Die", false);
         boss.gameObject.SendMessage("Dead");
         AssertAt(26.8f, 47.1f, boss.gameObject);
         Assert.False(laser.GetComponent<SpriteRenderer>().enabled);
         Frames(1, 1f);
         Assert.NotNull(GameObject.Find("Boss"));
-        Assert.False(Boss.dead);
+        Assert.False(animator.GetBool("Die") || Boss.dead);
         Frames(1, 1f);
         Assert.Null(GameObject.Find("Boss"));
         Assert.True(Boss.dead);

@@ -150,19 +150,20 @@ public class PlayerTests : SceneTest
     }
 
     [Fact]
-    public void FireballFliesTheWayThePlayerFacesUntilABorder()
+    public void FireballFliesTheWayThePlayerFacedAtLaunchUntilABorder()
     {
         GameObject player = Player();
         player.transform.position = new Vector2(1f, 0f);
+        player.transform.localScale = new Vector3(-1f, 1f, 1f);
         Frames(10);
         Press(KeyCode.Q);
         GameObject fireball = GameObject.Find("Fireball(Clone)");
         AssertAt(1f, 0f, fireball);
         Frames(2);
-        AssertAt(2.3f, 0f, fireball);
-        player.transform.localScale = new Vector3(-1f, 1f, 1f);
+        AssertAt(-0.3f, 0f, fireball);
+        player.transform.localScale = new Vector3(1f, 1f, 1f);
         Frames(1);
-        AssertAt(1.65f, 0f, fireball);
+        AssertAt(-0.95f, 0f, fireball);
         Collide(fireball, GameObject.Find("Border"));
         Assert.Null(GameObject.Find("Fireball(Clone)"));
     }
@@ -172,7 +173,12 @@ public class PlayerTests : SceneTest
     {
         Player();
         Enemy enemy = GameObject.Find("Enemy").GetComponent<Enemy>();
+        // A second enemy of the same name and an untagged collider on the enemy layer, in range.
+        GameObject twin = Make("Enemy", "Enemy"), wall = Make("Wall");
+        twin.layer = wall.layer = Level.EnemyLayer;
+        twin.AddComponent<Enemy>();
         Press(0);
+        Assert.Equal(20, twin.GetComponent<Enemy>().health);
         Assert.Equal(30, enemy.health);
         GameObject.Find("AttackPoint").transform.position = new Vector2(2.1f, 0.5f);
         Press(0);

@@ -48,7 +48,7 @@ public class WorldTests : SceneTest
     }
 
     [Fact]
-    public void PlatformDisappearsAfterTwoSeconds()
+    public void PlatformDisappearsAfterTwoSecondsAndComesBackTwoLater()
     {
         GameObject platform = new GameObject("Platform");
         platform.SetActive(false);
@@ -59,6 +59,8 @@ public class WorldTests : SceneTest
         Assert.True(platform.activeSelf);
         Frames(1, 0.5f);
         Assert.False(platform.activeSelf);
+        Frames(5, 0.5f);
+        Assert.True(platform.activeSelf);
     }
 
     [Fact]
