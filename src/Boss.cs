@@ -34,7 +34,7 @@ public class Boss : MonoBehaviour
         StartCoroutine(Die());
     }
 
-    private async void Attack()
+    private void Attack()
     {
         animator.SetTrigger("Attack");
         awake = true;
