@@ -6,7 +6,6 @@ public class Player_Combat : MonoBehaviour
     [SerializeField] private Transform attack_Point;
     [SerializeField] private float attack_Range = 0.5f;
     [SerializeField] private LayerMask enemy_Layers;
-    private GameObject enemie;
 
     void Update()
     {
@@ -25,8 +24,7 @@ public class Player_Combat : MonoBehaviour
         {
             if(enemy.tag == "Enemy")
             {
-                enemie = enemy.gameObject;
-                enemie.GetComponent<Enemy>().Take_Damage();
+                enemy.GetComponent<Enemy>().Take_Damage();
             }
         }
     }
