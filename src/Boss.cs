@@ -94,9 +94,9 @@ public class Boss : MonoBehaviour
             animator.SetTrigger("Die");
             yield return new WaitForSeconds(2);
             // Every slot in objects must be assigned, or SetActive throws on an empty element.
-            foreach (GameObject x in objects)
+            foreach (GameObject obj in objects)
             {
-                x.SetActive(false);
+                obj.SetActive(false);
             }
             dead = true;
             end.SetActive(true);

@@ -12,7 +12,7 @@ public class Live : MonoBehaviour
     [SerializeField] private GameObject[] lives_image = new GameObject[4];
     [SerializeField] private GameObject character;
     private Animator animator;
-    private bool x = true;
+    private bool canDie = true;
 
     private void Awake()
     {
@@ -48,8 +48,8 @@ public class Live : MonoBehaviour
             lives_image[1].SetActive(false);
             lives_image[2].SetActive(false);
             lives_image[3].SetActive(false);
-            // x is a guard so only one death coroutine runs during the 1.5 second animation.
-            if (x)
+            // canDie is a guard so only one death coroutine runs during the 1.5 second animation.
+            if (canDie)
             {
                 StartCoroutine(Die());
             }
@@ -58,7 +58,7 @@ public class Live : MonoBehaviour
 
     IEnumerator Die()
     {
-        x = false;
+        canDie = false;
         animator.SetBool("Die", true);
         yield return new WaitForSeconds(1.5f);
         animator.SetBool("Die", false);
@@ -66,6 +66,6 @@ public class Live : MonoBehaviour
         transform.position = new Vector3(Player_Movement.respawn_point.x, Player_Movement.respawn_point.y, Player_Movement.respawn_point.z);
         // Lives are reset on the character object, which may be a different object from this one.
         character.GetComponent<Live>().lives = 3;
-        x = true;
+        canDie = true;
     }
 }

@@ -20,7 +20,7 @@ public class Player_Movement : MonoBehaviour
     public bool isGrounded;
     public GameObject q;
     public float q_cd;
-    private float q_cd2;
+    private float q_cd_full;
     private Health health;
     private float first_x;
     private int jump_left = 2;
@@ -35,7 +35,7 @@ public class Player_Movement : MonoBehaviour
         // The starting position is the first respawn point until a checkpoint replaces it.
         respawn_point = transform.position;
         // Keeps the full cooldown so it can be restored after each cast.
-        q_cd2 = q_cd;
+        q_cd_full = q_cd;
     }
     void Start()
     {
@@ -152,7 +152,7 @@ public class Player_Movement : MonoBehaviour
             // Writes to the prefab referenced by bullet, not to the spawned q copy.
             bullet.GetComponent<Bullet_Movement>().player_x = transform.localScale.x;
             Instantiate(q, transform.position, transform.rotation);
-            q_cd = q_cd2;
+            q_cd = q_cd_full;
         }
 
         // The cooldown counts frames, not seconds; it must land exactly on 0 for the skill to be
