@@ -12,7 +12,7 @@ public class Archer_right : MonoBehaviour
     void Update()
     {
         // The mirror of Archer_left: moves right by 5 units per second on the transform.
-        transform.position = new Vector2(transform.position.x + 1 * moveSpeed * Time.deltaTime, transform.position.y);
+        transform.position = new Vector2(transform.position.x + moveSpeed * Time.deltaTime, transform.position.y);
     }
 
     /// <summary>

@@ -39,7 +39,7 @@ public class Enemy : MonoBehaviour
             health = 1;
             animator.SetBool("dead", true);
             // Lowers the sprite by 0.18 so the death pose sits on the ground.
-            tr.transform.localPosition = new Vector3(tr.transform.localPosition.x, tr.transform.localPosition.y -0.18f, tr.transform.localPosition.z);
+            tr.localPosition = new Vector3(tr.localPosition.x, tr.localPosition.y -0.18f, tr.localPosition.z);
         }
     }
 

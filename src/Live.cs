@@ -63,7 +63,7 @@ public class Live : MonoBehaviour
         yield return new WaitForSeconds(1.5f);
         animator.SetBool("Die", false);
         // Copies the static respawn point that Player_Movement sets at start and at checkpoints.
-        transform.position = new Vector3(Player_Movement.respawn_point.x, Player_Movement.respawn_point.y, Player_Movement.respawn_point.z);
+        transform.position = Player_Movement.respawn_point;
         // Lives are reset on the character object, which may be a different object from this one.
         character.GetComponent<Live>().lives = 3;
         canDie = true;
